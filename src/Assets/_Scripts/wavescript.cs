@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class wavescript : MonoBehaviour {
+
+
+
+    private float timeWave = 4.5f;
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        Debug.Log(timeWave);
+
+        timeWave -= Time.deltaTime;
+
+        if (timeWave <= 0)
+        {
+
+
+
+            Destroy(this.gameObject);
+
+        }
+
+    }
+  
+}
