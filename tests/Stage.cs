@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,7 +16,6 @@ public abstract class Stage
         PlayerLoop.Reset();
         System.Console.SetError(log);
         System.Console.SetOut(speaker);
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
     }
 
     protected static void Run(int frames, params KeyCode[] keys)
@@ -24,5 +24,29 @@ public abstract class Stage
         {
             PlayerLoop.Frame(.02f, keys);
         }
+    }
+
+    protected static T Find<T>()
+    {
+        return PlayerLoop.objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+    }
+
+    protected static GameObject Active(string name)
+    {
+        return PlayerLoop.objects.Single(o => o.name == name && o.activeInHierarchy);
+    }
+
+    // The example's menu level, after its first frame.
+    protected static gamehud OnMenu()
+    {
+        Levels.Register();
+        Application.LoadLevel(0);
+        Run(2);
+        return gamehud.GAMEHUD;
+    }
+
+    protected static gamehud Hud()
+    {
+        return Levels.Make("HUD", 0, 0).AddComponent<gamehud>();
     }
 }

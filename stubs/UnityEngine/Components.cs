@@ -27,6 +27,8 @@ namespace UnityEngine
                     }
                 }
             }
+            // A collider that was switched off meets anew when it is back.
+            now.RemoveWhere(pair => !pair.Item1.gameObject.activeInHierarchy || !pair.Item2.gameObject.activeInHierarchy);
             touching = now;
         }
 
