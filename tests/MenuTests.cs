@@ -26,6 +26,7 @@ public class MenuTests : Stage
     [Fact]
     public void LoadDoesNothingBeforeASaveThenResumesTheSavedGame()
     {
+        File.Delete(Application.persistentDataPath + "/player.dat");
         gamehud hud = OnMenu();
         hud.playerEnergy = .75f;
         Find<menu>().Load();
@@ -46,6 +47,13 @@ public class MenuTests : Stage
         Assert.Equal(5, Application.loadedLevel);
         Assert.Equal(.75f, hud.playerEnergy);
         Assert.Equal(.25f, hud.playerShield);
+
+        // A new run: a fresh HUD finds the file that the last run saved.
+        PlayerLoop.Reset();
+        OnMenu().Load();
+        Run(1);
+        Assert.Equal(5, Application.loadedLevel);
+        Assert.Equal(.25f, gamehud.GAMEHUD.playerShield);
     }
 
     [Fact]

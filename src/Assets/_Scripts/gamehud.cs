@@ -197,7 +197,7 @@ public class gamehud : MonoBehaviour {
     {
 
         if (File.Exists(Application.persistentDataPath
-            + "/player.dat") && saveFile == 1)
+            + "/player.dat"))
         {
 
 
