@@ -68,6 +68,7 @@ namespace UnityEngine
             gui.Clear();
             levelToLoad = null;
             Application.loadedLevel = 0;
+            // Twice, so that no key is held now or in the frame before.
             Input.Hold(new KeyCode[0]);
             Input.Hold(new KeyCode[0]);
         }
